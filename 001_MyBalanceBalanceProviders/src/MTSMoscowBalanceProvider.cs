@@ -95,8 +95,8 @@ namespace MyBalance.BalanceProviders
 				// spaces used as digit grouping.
 				decimal fTarif = decimal.Parse(matchStr,  new CultureInfo("ru-RU") );
 
-                items.Add(new DataViewItem(ColumnId.BalanceRUB, fTarif));
-                items.Add(new DataViewItem(ColumnId.LastUpdatedTime, DateTime.Now));
+                items.Add(new DataViewItem(ColumnId.BalanceValue, fTarif));
+                items.Add(new DataViewItem(ColumnId.UpdateTimeStamp, DateTime.Now));
                 // Status is added last here, unlike the Megafon provider, so consumers should not
                 // rely on item order.
                 items.Add(new DataViewItem(ColumnId.Status, "OK"));
@@ -104,7 +104,7 @@ namespace MyBalance.BalanceProviders
             catch (Exception e)
             {
                 items.Add(new DataViewItem(ColumnId.Status, e.Message));
-                items.Add(new DataViewItem(ColumnId.LastUpdatedTime, DateTime.Now));
+                items.Add(new DataViewItem(ColumnId.UpdateTimeStamp, DateTime.Now));
             }
 
             return items.ToArray();

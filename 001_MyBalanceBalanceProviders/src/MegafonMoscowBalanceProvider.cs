@@ -69,24 +69,24 @@ namespace MyBalance.BalanceProviders
                 if (node!=null && node.ChildNodes.Count==1)
                 {
                     items.Add(new DataViewItem(ColumnId.Status, node.FirstChild.Value));
-                    items.Add(new DataViewItem(ColumnId.LastUpdatedTime, DateTime.Now));
+                    items.Add(new DataViewItem(ColumnId.UpdateTimeStamp, DateTime.Now));
                 }
                 else
                 {
                     items.Add(new DataViewItem(ColumnId.Status, "OK"));
 
                     node = doc.SelectSingleNode("//SELFCARE/NAME");
-                    items.Add(new DataViewItem(ColumnId.UserName, node.FirstChild.Value));
+                    items.Add(new DataViewItem(ColumnId.Owner, node.FirstChild.Value));
                     node = doc.SelectSingleNode("//SELFCARE/NUMBER");
                     items.Add(new DataViewItem(ColumnId.PhoneNumber, node.FirstChild.Value));
 
                     node = doc.SelectSingleNode("//SELFCARE/BALANCE");
-                    items.Add(new DataViewItem(ColumnId.BalanceRUB,
+                    items.Add(new DataViewItem(ColumnId.BalanceValue,
                                                Decimal.Parse(node.FirstChild.Value, CultureInfo.GetCultureInfo("en-US").NumberFormat)));
                     node = doc.SelectSingleNode("//SELFCARE/DATE");
                     // The date is read with British day-first order; a missing node or unparsable
                     // value throws and ends up as the status text.
-                    items.Add(new DataViewItem(ColumnId.LastUpdatedTime,
+                    items.Add(new DataViewItem(ColumnId.UpdateTimeStamp,
                                                DateTime.Parse(node.FirstChild.Value, CultureInfo.GetCultureInfo("en-GB").DateTimeFormat)));
                 }
 
@@ -94,7 +94,7 @@ namespace MyBalance.BalanceProviders
             catch (Exception e)
             {
                 items.Add(new DataViewItem(ColumnId.Status, e.Message));
-                items.Add(new DataViewItem(ColumnId.LastUpdatedTime, DateTime.Now));
+                items.Add(new DataViewItem(ColumnId.UpdateTimeStamp, DateTime.Now));
             }
 
             return items.ToArray();
