@@ -32,6 +32,12 @@ namespace MyBalance.Viewer
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.refreshToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.minimizeToTrayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hourlyRefreshToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.autoStartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+            this.hourlyTimer = new System.Windows.Forms.Timer(this.components);
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.balanceBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.balanceDataSet = new MyBalance.Common.BalanceDataSet();
@@ -50,7 +56,8 @@ namespace MyBalance.Viewer
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.refreshToolStripMenuItem,
-            this.optionsToolStripMenuItem});
+            this.optionsToolStripMenuItem,
+            this.settingsToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // refreshToolStripMenuItem
@@ -65,6 +72,47 @@ namespace MyBalance.Viewer
             this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
             this.optionsToolStripMenuItem.Text = "&Options...";
             this.optionsToolStripMenuItem.Click += new System.EventHandler(this.OnOptions);
+            // 
+            // settingsToolStripMenuItem
+            // 
+            this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.minimizeToTrayToolStripMenuItem,
+            this.hourlyRefreshToolStripMenuItem,
+            this.autoStartToolStripMenuItem});
+            this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
+            this.settingsToolStripMenuItem.Text = "&Settings";
+            // 
+            // minimizeToTrayToolStripMenuItem
+            // 
+            this.minimizeToTrayToolStripMenuItem.CheckOnClick = true;
+            this.minimizeToTrayToolStripMenuItem.Name = "minimizeToTrayToolStripMenuItem";
+            this.minimizeToTrayToolStripMenuItem.Text = "&Minimize to tray";
+            this.minimizeToTrayToolStripMenuItem.CheckStateChanged += new System.EventHandler(this.OnMinimizeToTrayChanged);
+            // 
+            // hourlyRefreshToolStripMenuItem
+            // 
+            this.hourlyRefreshToolStripMenuItem.CheckOnClick = true;
+            this.hourlyRefreshToolStripMenuItem.Name = "hourlyRefreshToolStripMenuItem";
+            this.hourlyRefreshToolStripMenuItem.Text = "&Hourly refresh";
+            this.hourlyRefreshToolStripMenuItem.CheckStateChanged += new System.EventHandler(this.OnHourlyRefreshChanged);
+            // 
+            // autoStartToolStripMenuItem
+            // 
+            this.autoStartToolStripMenuItem.CheckOnClick = true;
+            this.autoStartToolStripMenuItem.Name = "autoStartToolStripMenuItem";
+            this.autoStartToolStripMenuItem.Text = "Start with the &system";
+            this.autoStartToolStripMenuItem.CheckStateChanged += new System.EventHandler(this.OnAutoStartChanged);
+            // 
+            // notifyIcon1
+            // 
+            this.notifyIcon1.Icon = System.Drawing.SystemIcons.Application;
+            this.notifyIcon1.Text = "My Balance";
+            this.notifyIcon1.Click += new System.EventHandler(this.OnNotifyIconClick);
+            // 
+            // hourlyTimer
+            // 
+            this.hourlyTimer.Interval = 3600000;
+            this.hourlyTimer.Tick += new System.EventHandler(this.OnRefresh);
             // 
             // dataGridView1
             // 
@@ -131,7 +179,9 @@ namespace MyBalance.Viewer
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "ViewerForm";
             this.Text = "My Balance";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
             this.Load += new System.EventHandler(this.OnFormLoad);
+            this.Resize += new System.EventHandler(this.OnFormResize);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
@@ -147,6 +197,12 @@ namespace MyBalance.Viewer
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem refreshToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem minimizeToTrayToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hourlyRefreshToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem autoStartToolStripMenuItem;
+        private System.Windows.Forms.NotifyIcon notifyIcon1;
+        private System.Windows.Forms.Timer hourlyTimer;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.BindingSource balanceBindingSource;
         private MyBalance.Common.BalanceDataSet balanceDataSet;

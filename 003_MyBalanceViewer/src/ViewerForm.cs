@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,6 +14,9 @@ namespace MyBalance.Viewer
     /// </summary>
     public partial class ViewerForm : Form
     {
+        private static readonly string LogFolder =
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MyBalance");
+
         public ViewerForm()
         {
             InitializeComponent();
@@ -24,9 +28,62 @@ namespace MyBalance.Viewer
         /// </summary>
         private void OnFormLoad(object sender, EventArgs e)
         {
+            Size = Settings.Default.WindowSize;
+            this.minimizeToTrayToolStripMenuItem.CheckState = Settings.Default.MinimizeToTray;
+            this.hourlyRefreshToolStripMenuItem.CheckState = Settings.Default.HourlyRefresh;
+            this.autoStartToolStripMenuItem.CheckState = Settings.Default.AutoStart;
             CurrentConfig.Instance.Load(Settings.Default.Config);
             this.balanceDataSet.InitEntries();
             this.balanceDataSet.InitBalance();
+        }
+
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            Settings.Default.WindowSize = WindowState == FormWindowState.Normal ? Size : RestoreBounds.Size;
+        }
+
+        private void OnFormResize(object sender, EventArgs e)
+        {
+            if (WindowState == FormWindowState.Minimized && this.minimizeToTrayToolStripMenuItem.Checked)
+            {
+                Hide();
+                this.notifyIcon1.Visible = true;
+            }
+        }
+
+        private void OnNotifyIconClick(object sender, EventArgs e)
+        {
+            Show();
+            WindowState = FormWindowState.Normal;
+            this.notifyIcon1.Visible = false;
+        }
+
+        private void OnMinimizeToTrayChanged(object sender, EventArgs e)
+        {
+            Settings.Default.MinimizeToTray = this.minimizeToTrayToolStripMenuItem.CheckState;
+        }
+
+        private void OnHourlyRefreshChanged(object sender, EventArgs e)
+        {
+            Settings.Default.HourlyRefresh = this.hourlyRefreshToolStripMenuItem.CheckState;
+            this.hourlyTimer.Enabled = this.hourlyRefreshToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
+        /// Writes or deletes the startup shortcut that Program checks at each start.
+        /// </summary>
+        private void OnAutoStartChanged(object sender, EventArgs e)
+        {
+            Settings.Default.AutoStart = this.autoStartToolStripMenuItem.CheckState;
+            var shortcut = SysUtil.GetShortcutPath(Text);
+            if (this.autoStartToolStripMenuItem.Checked)
+            {
+                File.WriteAllText(shortcut, "[InternetShortcut]\r\nURL=" + new Uri(SysUtil.GetApplicationPath()).AbsoluteUri + "\r\n");
+            }
+            else
+            {
+                File.Delete(shortcut);
+            }
         }
 
         private void OnOptions(object sender, EventArgs e)
@@ -79,6 +136,19 @@ namespace MyBalance.Viewer
             finally
             {
                 CurrentState.IsRefreshing = false;
+                BeginInvoke(new Action(ShowBalloon));
+            }
+        }
+
+        /// <summary>
+        /// While the window is in the tray, a refresh ends with a balloon of every balance.
+        /// </summary>
+        private void ShowBalloon()
+        {
+            if (this.notifyIcon1.Visible && this.balanceDataSet.Balance.Any())
+            {
+                var lines = this.balanceDataSet.Balance.Select(row => row.Label + ": " + row["BalanceMoney"]);
+                this.notifyIcon1.ShowBalloonTip(Settings.Default.TrayTimeout, Text, string.Join(Environment.NewLine, lines), ToolTipIcon.Info);
             }
         }
 
@@ -109,6 +179,13 @@ namespace MyBalance.Viewer
                 }
             }
             row.AcceptChanges();
+
+            if (Settings.Default.LoggingOn)
+            {
+                Directory.CreateDirectory(LogFolder);
+                File.AppendAllText(Path.Combine(LogFolder, "refresh.log"), string.Join("\t", DateTime.Now.ToString("s"),
+                    entry.Label, row.Status, row["BalanceMoney"]) + Environment.NewLine);
+            }
         }
     }
 }
