@@ -11,6 +11,10 @@ namespace MyBalance.Viewer
         public OptionsForm()
         {
             InitializeComponent();
+            this.colProviderGuid.CellTemplate = new ProviderCell();
+            this.colProviderGuid.DataSource = this.providersBindingSource;
+            this.colProviderGuid.DisplayMember = "ProviderName";
+            this.colProviderGuid.ValueMember = "ProviderGuid";
 
             // The providers are loaded before the grid binds, so the combo column has its values.
             this.balanceDataSet.InitProviders();
