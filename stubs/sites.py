@@ -75,7 +75,7 @@ class Handler(BaseHTTPRequestHandler):
         account = accounts.get((MTS, form.get("username", [""])[0], form.get("password", [""])[0]))
         if self.site != MTS or urlsplit(self.path).path != LOGIN:
             self.reply(404, "text/plain", "not found")
-        elif account and cookie and cookie.value in tokens:
+        elif account and cookie and cookie.value in tokens and form.get(TOKEN, [""])[0] == cookie.value:
             # Russian number format: a space between thousands, a comma before the kopecks.
             balance = "{:,.2f}".format(account[2]).replace(",", " ").replace(".", ",")
             self.reply(200, "text/html", "<html><body><p>%s</p><p>Баланс: <strong>%s руб</strong></p></body></html>"

@@ -68,7 +68,7 @@ namespace MyBalance.BalanceProviders
                 stream = request.GetRequestStream();
                 using (StreamWriter requestWriter = new StreamWriter(stream))
                 {
-                    requestWriter.Write("{0}={1}", Names.RequestCookieId, coll[Names.RequestCookieId]);
+                    requestWriter.Write("{0}={1}", Names.RequestCookieId, Uri.EscapeDataString(coll[Names.RequestCookieId]?.Value ?? String.Empty));
                     requestWriter.Write("&username={0}", Uri.EscapeDataString(entry.AccountName ?? String.Empty));
                     requestWriter.Write("&password={0}", Uri.EscapeDataString(entry.AccountPassword ?? String.Empty));
                     // This field stands for the form's submit button and is sent already

@@ -55,8 +55,8 @@ namespace MyBalance.BalanceProviders
                 if (response != null)
                 {
                     doc = new XmlDocument();
-                    doc.Load(response);
-                    resp.Close();
+                    try { doc.Load(response); }
+                    finally { resp.Close(); }
                 }
                 else
                 {

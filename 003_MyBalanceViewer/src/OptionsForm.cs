@@ -71,12 +71,12 @@ namespace MyBalance.Viewer
             if (rows == null || rows.Length == 0)
             {
                 // called by on adding new, or data form validating
-                value = balanceDataSet.Options.Count(option => option.RowState != System.Data.DataRowState.Deleted && (option.ProviderGuid == Guid.Empty || (option.IsProviderGuidNull())))==0;
+                value = balanceDataSet.Options.Count(option => option.RowState != System.Data.DataRowState.Deleted && (option.IsProviderGuidNull() || option.ProviderGuid == Guid.Empty))==0;
             }
             else
             {
                 // called by on changed options
-                value = rows.Count(option => option.ProviderGuid == Guid.Empty || (option.IsProviderGuidNull())) == 0;
+                value = rows.Count(option => option.IsProviderGuidNull() || option.ProviderGuid == Guid.Empty) == 0;
             }
             this.btnOK.Enabled = value;
         }
