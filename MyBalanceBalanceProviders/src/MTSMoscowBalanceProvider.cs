@@ -54,10 +54,10 @@ namespace MyBalance.BalanceProviders
                 Stream stream = response.GetResponseStream();
                 if (stream == null) throw new InvalidOperationException("No response");
 
-                String origHtml; using (StreamReader reader = new StreamReader(stream))
-                               {
-                                   origHtml = reader.ReadToEnd();
-                               }
+                using (StreamReader reader = new StreamReader(stream))
+                {
+                    reader.ReadToEnd();
+                }
 
 
                 request = (HttpWebRequest)WebRequest.Create(uri);
@@ -83,19 +83,19 @@ namespace MyBalance.BalanceProviders
                 if (stream == null) throw new InvalidOperationException("No response");
 
                 String resultHtml;
-                using (StreamReader r3 = new StreamReader(stream)) {
-                    resultHtml = r3.ReadToEnd();
+                using (StreamReader reader = new StreamReader(stream)) {
+                    resultHtml = reader.ReadToEnd();
                 }
 
                 // If the pattern does not match, the group is empty and the parse below throws,
                 // which reports the parse error as the status.
                 Match m = BalanceRegEx.Match(resultHtml);                
-				String matchStr = m.Groups[1].Value.Trim();
-				// Russian culture reads a comma as the decimal separator; the pattern also allows
-				// spaces used as digit grouping.
-				decimal fTarif = decimal.Parse(matchStr,  new CultureInfo("ru-RU") );
+                String matchStr = m.Groups[1].Value.Trim();
+                // Russian culture reads a comma as the decimal separator; the pattern also allows
+                // spaces used as digit grouping.
+                decimal balance = decimal.Parse(matchStr, new CultureInfo("ru-RU"));
 
-                items.Add(new DataViewItem(ColumnId.BalanceValue, fTarif));
+                items.Add(new DataViewItem(ColumnId.BalanceValue, balance));
                 items.Add(new DataViewItem(ColumnId.UpdateTimeStamp, DateTime.Now));
                 // Status is added last here, unlike the Megafon provider, so consumers should not
                 // rely on item order.

@@ -50,12 +50,12 @@ namespace MyBalance.BalanceProviders
 
                 WebRequest req = HttpWebRequest.Create(addr);
                 WebResponse resp = req.GetResponse();
-                Stream response = resp.GetResponseStream();
+                Stream stream = resp.GetResponseStream();
                 XmlDocument doc;
-                if (response != null)
+                if (stream != null)
                 {
                     doc = new XmlDocument();
-                    try { doc.Load(response); }
+                    try { doc.Load(stream); }
                     finally { resp.Close(); }
                 }
                 else
