@@ -26,11 +26,11 @@ namespace MyBalance.Viewer
             // Each found type must have a public parameterless constructor and implement
             // IDataProvider, or the cast or CreateInstance throws and Instance fails to
             // initialise.
-            var attributes = BalanceDataProviderAttribute.FindAll();
+            var providerTypes = BalanceDataProviderAttribute.FindAll();
 
-            foreach (var attribute in attributes)
+            foreach (var providerType in providerTypes)
             {
-                var provider = (IDataProvider)Activator.CreateInstance(attribute);
+                var provider = (IDataProvider)Activator.CreateInstance(providerType);
                 this._balanceProviders.Add(provider);
             }
         }

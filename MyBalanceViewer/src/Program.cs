@@ -6,7 +6,6 @@ using System.Security.Policy;
 using System.Windows.Forms;
 
 using MyBalance.Common;
-using MyBalance.Viewer;
 
 namespace MyBalance.Viewer {
     static class Program {
@@ -48,7 +47,6 @@ namespace MyBalance.Viewer {
         }
 
         private static bool CheckAssemblyForProviders(string file, string appFolder) {
-            AppDomainSetup setup = new AppDomainSetup();
             AppDomain domain = null;
 
             try {
